@@ -285,25 +285,25 @@ public class CalculatorHandler : MonoBehaviour {
 		}
 		else if (DisplayValue.Length >= 1)
 		{
-			// Below the cap only the strings shrink, the label is not rewritten here, so it shows
-			// the old text until the next update.
+			// Below the cap the last character goes and the label is rewritten the same way.
 			DisplayValue = DisplayValue.Remove(DisplayValue.Length-1);
 			
 			if (currentDisplay == 0)
 			{
 				Height = Height.Remove(Height.Length-1);
-				
+				HeightLabel.text = Height;
 			} else if (currentDisplay == 1) {
 				
 				Width = Width.Remove(Width.Length-1);
-				
+				WidthLabel.text = Width;
 			} else {
 				
 				Depth = Depth.Remove(Depth.Length-1);
-				
+				DepthLabel.text = Depth;
 			}
 		}
 		tempString = string.Empty;
+		Calculate();
 	}
 	/// <summary>
 	/// Appends the pending key to the height and recalculates; the label length caps input at seven

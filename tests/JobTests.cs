@@ -41,6 +41,14 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void DeleteShowsTheShorterFieldAndWeightAndKeepsThem()
+	{
+		Assert.Contains("| *depth 3 in | 0.94 tons |", Type("cube asphalt mat1 9 next 9 next 3 6 del"));
+		Assert.Contains("| *height 9 ft | width 9 ft | depth 3 in | 0.94 tons |", Type("next"));
+		Assert.Contains("| *height 912345 ft |", Type("1 2 3 4 5 6 del"));
+	}
+
+	[Fact]
 	public void UnitsChangeTheLabelAndTheWeightFollows()
 	{
 		Assert.Contains("| height 1 yd | width 3 in | *depth 36 m | 4.09 tons |",
