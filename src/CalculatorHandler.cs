@@ -129,8 +129,8 @@ public class CalculatorHandler : MonoBehaviour {
 		tempString = ".";
 	}
 	/// <summary>
-	/// Moves the focus one field back, saving the current display into the field being left before
-	/// it is cleared.
+	/// Moves the focus one field back, saving the field being left from its label, then clearing the
+	/// display.
 	/// </summary>
 	public void ClickedPrev()
 	{
@@ -139,21 +139,21 @@ public class CalculatorHandler : MonoBehaviour {
 			if (currentDisplay == 0) {
 				
 				currentDisplay = 2;
-				Height = DisplayValue;
+				Height = HeightLabel.text;
 				DepthLabel.color = Color.yellow;
 				HeightLabel.color = Color.white;
 			}
 			else if (currentDisplay == 1) {
 				
 				currentDisplay -= 1;
-				Width = DisplayValue;
+				Width = WidthLabel.text;
 				WidthLabel.color = Color.white;
 				HeightLabel.color = Color.yellow;
 			}
 			else {
 				
 				currentDisplay -= 1;
-				Depth = DisplayValue;
+				Depth = DepthLabel.text;
 				DepthLabel.color = Color.white;
 				WidthLabel.color = Color.yellow;
 			}
@@ -163,14 +163,14 @@ public class CalculatorHandler : MonoBehaviour {
 			if (currentDisplay == 0){
 				
 				currentDisplay = 1;
-				Height = DisplayValue;
+				Height = HeightLabel.text;
 				HeightLabel.color = Color.white;
 				WidthLabel.color = Color.yellow;
 			}
 			else
 			{
 				currentDisplay = 0;
-				Width = DisplayValue;
+				Width = WidthLabel.text;
 				HeightLabel.color = Color.yellow;
 				WidthLabel.color = Color.white;
 			}
@@ -181,8 +181,8 @@ public class CalculatorHandler : MonoBehaviour {
 		DisplayValue = string.Empty;
 	}
 	/// <summary>
-	/// Moves the focus forward, reloading the display from the label of the field being left so
-	/// later keys append to its text.
+	/// Moves the focus forward, saving the field being left from its label; later keys append to the
+	/// text of the field that gets the focus.
 	/// </summary>
 	public void ClickedNext()
 	{

@@ -41,6 +41,14 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void NextAndPrevLeaveEachFieldItsOwnText()
+	{
+		Assert.Contains("| height 9 ft | *width 5 ft |", Type("cube 9 next prev next 5"));
+		Assert.Contains("| height 9 ft | *width 50 ft | depth 36 in | 62.5 tons |",
+			Type("cube asphalt mat1 9 next 5 next 3 6 prev prev next 0"));
+	}
+
+	[Fact]
 	public void DeleteShowsTheShorterFieldAndWeightAndKeepsThem()
 	{
 		Assert.Contains("| *depth 3 in | 0.94 tons |", Type("cube asphalt mat1 9 next 9 next 3 6 del"));
