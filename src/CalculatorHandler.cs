@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Drives the dimension keypad, unit labels, shape selection and the weight result; field index 0
@@ -9,7 +10,7 @@ public class CalculatorHandler : MonoBehaviour {
 
 	/// <summary>
 	/// Tons per cubic yard, set by the material buttons; zero means no material is chosen and
-	/// Calculate leaves the weight untouched.
+	/// Calculate shows no weight.
 	/// </summary>
 	public static float Density = 0;
 	/// <summary>
@@ -442,6 +443,8 @@ public class CalculatorHandler : MonoBehaviour {
 		UpdateDepth ();
 		UpdateHeight ();
 		UpdateWidth ();
+		WidthLabel.color = Color.white;
+		DepthLabel.color = Color.white;
 		// Unit labels are blanked after the Update calls, overriding the defaults those calls just
 		// set.
 		Unit1.text = string.Empty;
@@ -524,21 +527,19 @@ public class CalculatorHandler : MonoBehaviour {
 	}
 	/// <summary>
 	/// Computes tons from cubic yards times Density, rounded to two decimals, once all needed
-	/// fields and a density are present.
+	/// fields and a density are present; otherwise no weight is shown. Text such as "." or "1.2.3"
+	/// that the keypad can produce is no number, and the keypad's point is read in any culture.
 	/// </summary>
 	public void Calculate()
 	{
+		Tons.gameObject.SetActive (false);
+		WeightLabel.text = string.Empty;
 		if (currentShape == 0) {
 				
-			if (Density != 0 && !string.IsNullOrEmpty(Height) && !string.IsNullOrEmpty(Width)
-				&& !string.IsNullOrEmpty(Depth)) {
+			if (Density != 0 && float.TryParse(Height, NumberStyles.Float, CultureInfo.InvariantCulture, out HeightF)
+				&& float.TryParse(Width, NumberStyles.Float, CultureInfo.InvariantCulture, out WidthF)
+				&& float.TryParse(Depth, NumberStyles.Float, CultureInfo.InvariantCulture, out DepthF)) {
 						
-				// Convert.ToSingle throws on text such as "." or "1.2.3" that the keypad can
-				// produce.
-				HeightF = Convert.ToSingle(Height);
-				WidthF = Convert.ToSingle(Width);
-				DepthF = Convert.ToSingle(Depth);
-				
 				HeightF = ConvertHeight(HeightF);
 				WidthF = ConvertWidth(WidthF);
 				DepthF = ConvertDepth(DepthF);
@@ -556,11 +557,9 @@ public class CalculatorHandler : MonoBehaviour {
 				}
 			}
 		}
-		else if (Density != 0 && !string.IsNullOrEmpty (Height) && !string.IsNullOrEmpty (Width)) {
+		else if (Density != 0 && float.TryParse (Height, NumberStyles.Float, CultureInfo.InvariantCulture, out HeightF)
+			&& float.TryParse (Width, NumberStyles.Float, CultureInfo.InvariantCulture, out WidthF)) {
 					
-			HeightF = Convert.ToSingle (Height);
-			WidthF = Convert.ToSingle (Width);
-			
 			HeightF = ConvertHeight(HeightF);
 			WidthF = ConvertWidth(WidthF);
 					

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -93,6 +94,21 @@ public class JobTests {
 		Assert.Contains("| *width 9 ft | depth in | - | cube |", lines[5]);
 		Assert.Equal("Calculator | height 9 ft | width 9 ft | *depth 36 in | 11.25 tons | cube | 1\"x3/4\" 3/8\"x#4 MFG Sand - | 1\"x3/4\"",
 			lines[8]);
+
+		// Keypad text that is no number shows no weight, and throws nothing.
+		StringWriter errors = new StringWriter();
+		Console.SetError(errors);
+		Assert.Contains("| *depth .. in | - |", Type("cube 9 next 9 next . ."));
+		Assert.Equal("", errors.ToString());
+
+		// The keypad's point is a decimal point where the culture writes a comma.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			Assert.Contains("| 3 tons |", Type("cube 2 . 4 next 9 next 3 6"));
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
