@@ -17,7 +17,7 @@ public class CalculatorHandler : MonoBehaviour {
 	/// Holds only the last key pressed; DisplayHelper appends it to the active field, so it must be
 	/// set before DisplayHelper runs.
 	/// </summary>
-	string tempString = "0";
+	string pendingKey = "0";
 	public UILabel HeightLabel;
 	public UILabel WidthLabel;
 	public UILabel DepthLabel;
@@ -70,64 +70,64 @@ public class CalculatorHandler : MonoBehaviour {
 
 	public void Clicked0()
 	{
-		tempString = "0";
+		pendingKey = "0";
 	}
 	public void Clicked1()
 	{
 
-		tempString = "1";
+		pendingKey = "1";
 	}
 	public void Clicked2()
 	{
 		
-		tempString = "2";
+		pendingKey = "2";
 	}
 	public void Clicked3()
 	{
 		
-		tempString = "3";
+		pendingKey = "3";
 	}
 	public void Clicked4()
 	{
 		
-		tempString = "4";
+		pendingKey = "4";
 	}
 	public void Clicked5()
 	{
 		
-		tempString = "5";
+		pendingKey = "5";
 	}
 	public void Clicked6()
 	{
 		
-		tempString = "6";
+		pendingKey = "6";
 	}
 	public void Clicked7()
 	{
 		
-		tempString = "7";
+		pendingKey = "7";
 	}
 	public void Clicked8()
 	{
 		
-		tempString = "8";
+		pendingKey = "8";
 	}
 	public void Clicked9()
 	{
 		
-		tempString = "9";
+		pendingKey = "9";
 	}
 	public void Clicked00()
 	{
 		
 		// A single key appends three characters, so the seven-character limit can be reached
 		// sooner.
-		tempString = ".00";
+		pendingKey = ".00";
 	}
 	public void ClickedDec()
 	{
 		
-		tempString = ".";
+		pendingKey = ".";
 	}
 	/// <summary>
 	/// Moves the focus one field back, saving the field being left from its label, then clearing the
@@ -303,7 +303,7 @@ public class CalculatorHandler : MonoBehaviour {
 				DepthLabel.text = Depth;
 			}
 		}
-		tempString = string.Empty;
+		pendingKey = string.Empty;
 		Calculate();
 	}
 	/// <summary>
@@ -323,7 +323,7 @@ public class CalculatorHandler : MonoBehaviour {
 		// Once the label holds seven characters further keys are ignored.
 		if (HeightLabel.text.Length < 7) {
 			
-			DisplayValue = DisplayValue + tempString;
+			DisplayValue = DisplayValue + pendingKey;
 			HeightLabel.text = DisplayValue;
 			Height = DisplayValue;
 		}
@@ -354,7 +354,7 @@ public class CalculatorHandler : MonoBehaviour {
 		
 		if (WidthLabel.text.Length < 7)
 		{
-			DisplayValue = DisplayValue + tempString;
+			DisplayValue = DisplayValue + pendingKey;
 			WidthLabel.text = DisplayValue;
 			Width = DisplayValue;
 		}
@@ -391,7 +391,7 @@ public class CalculatorHandler : MonoBehaviour {
 
 		if (DepthLabel.text.Length < 7)
 		{
-			DisplayValue = DisplayValue + tempString;
+			DisplayValue = DisplayValue + pendingKey;
 			DepthLabel.text = DisplayValue;
 			Depth = DisplayValue;
 		}
@@ -439,7 +439,7 @@ public class CalculatorHandler : MonoBehaviour {
 		WidthLabel.text = string.Empty;
 		DepthLabel.text = string.Empty;
 		DisplayValue = string.Empty;
-		tempString = string.Empty;
+		pendingKey = string.Empty;
 		UpdateDepth ();
 		UpdateHeight ();
 		UpdateWidth ();
