@@ -587,41 +587,41 @@ public class CalculatorHandler : MonoBehaviour {
 	/// Converts a length to yards from the unit label; "yd" or any other text leaves the value
 	/// unchanged. Example: 36 in becomes 1 yd, 1 m becomes 1.09 yd.
 	/// </summary>
-	public float ConvertHeight (float Currentunit)
+	public float ConvertHeight (float length)
 	{
 		
 		if (Unit1.text == "ft")
-			Currentunit /= 3.0f;
+			length /= 3.0f;
 		else if (Unit1.text == "in")
-			Currentunit /= 36.0f;
+			length /= 36.0f;
 		else if (Unit1.text == "m")
-			Currentunit *= 1.09f;
+			length *= 1.09f;
 		
-		return Currentunit;
+		return length;
 	}
-	public float ConvertWidth (float Currentunit)
+	public float ConvertWidth (float length)
 	{
 		
 		if (Unit2.text == "ft")
-			Currentunit /= 3.0f;
+			length /= 3.0f;
 		else if (Unit2.text == "in")
-			Currentunit /= 36.0f;
+			length /= 36.0f;
 		else if (Unit2.text == "m")
-			Currentunit *= 1.09f;
+			length *= 1.09f;
 		
-		return Currentunit;
+		return length;
 	}
-	public float ConvertDepth (float Currentunit)
+	public float ConvertDepth (float length)
 	{
 		
 		if (Unit3.text == "ft")
-			Currentunit /= 3.0f;
+			length /= 3.0f;
 		else if (Unit3.text == "in")
-			Currentunit /= 36.0f;
+			length /= 36.0f;
 		else if (Unit3.text == "m")
-			Currentunit *= 1.09f;
+			length *= 1.09f;
 		
-		return Currentunit;
+		return length;
 	}
 	/// <summary>
 	/// Writes the chosen unit into the label of the active field, then recalculates so the weight
