@@ -32,7 +32,7 @@ public class ChangeScreen : MonoBehaviour {
 	}
 	public void GoToCalc()
 	{
-		screen.gameObject.SetActive(true);
+		screen.SetActive(true);
 		TweenAlpha.Begin(screen, .5f, 1);
 		Invoke ("GoToCalcScreen", 1.0f);
 	}

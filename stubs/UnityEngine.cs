@@ -32,8 +32,6 @@ namespace UnityEngine
 			this.name = name;
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
