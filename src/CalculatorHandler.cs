@@ -569,14 +569,14 @@ public class CalculatorHandler : MonoBehaviour {
 						
 					// Cylinder volume is height times pi times width squared, with width used as
 					// the radius.
-					WeightF = (HeightF * ((Mathf.PI) * WidthF*WidthF)) * Density;
+					WeightF = (HeightF * (Mathf.PI * WidthF*WidthF)) * Density;
 					WeightF = Mathf.Round (WeightF * 100) / 100;
 					Weight = WeightF.ToString ();
 					WeightLabel.text = Weight;
 			} else {
 						
 					// Cone volume is one third of the matching cylinder.
-					WeightF = ((Mathf.PI) * WidthF*WidthF) * ((HeightF) / 3) * Density;
+					WeightF = (Mathf.PI * WidthF*WidthF) * (HeightF / 3) * Density;
 					WeightF = Mathf.Round (WeightF * 100) / 100;
 					Weight = WeightF.ToString ();
 					WeightLabel.text = Weight;
