@@ -8,13 +8,13 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of shared/JOBS.md, typed into the start's scene by the same button names.
+/// What the user does, typed into the start's scene by the same button names.
 /// </summary>
-public class JobTests {
+public class CalculatorTests {
 
 	readonly Host host;
 
-	public JobTests()
+	public CalculatorTests()
 	{
 		// A fresh start of the app: statics as at launch.
 		Application.loadedLevel = 0;
