@@ -133,12 +133,14 @@ public class Host {
 	{
 		if (level == 1)
 			return "InfoScreen";
-		CalculatorHandler c = calculator;
-		string shape = c.Shape1.spriteName == c.SpriteON ? "cube" : c.Shape2.spriteName == c.SpriteON ? "cylinder"
-			: c.Shape3.spriteName == c.SpriteON ? "cone" : "-";
-		return string.Join(" | ", "Calculator", Field("height", c.HeightLabel, c.Unit1, c.Sprite1),
-			Field("width", c.WidthLabel, c.Unit2, c.Sprite2), Field("depth", c.DepthLabel, c.Unit3, c.Sprite3),
-			Show(c.WeightLabel.text + (c.Tons.gameObject.activeSelf ? " " + c.Tons.text : "")), shape,
+		string shape = calculator.Shape1.spriteName == calculator.SpriteON ? "cube"
+			: calculator.Shape2.spriteName == calculator.SpriteON ? "cylinder"
+			: calculator.Shape3.spriteName == calculator.SpriteON ? "cone" : "-";
+		return string.Join(" | ", "Calculator",
+			Field("height", calculator.HeightLabel, calculator.Unit1, calculator.Sprite1),
+			Field("width", calculator.WidthLabel, calculator.Unit2, calculator.Sprite2),
+			Field("depth", calculator.DepthLabel, calculator.Unit3, calculator.Sprite3),
+			Show(calculator.WeightLabel.text + (calculator.Tons.gameObject.activeSelf ? " " + calculator.Tons.text : "")), shape,
 			string.Join(" ", materialLabels.Select(label => Show(label.text))), Show(breadCrumb.Material));
 	}
 
